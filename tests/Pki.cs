@@ -1,12 +1,15 @@
 using System;
 using System.IO;
+using System.Security.Cryptography.X509Certificates;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
 using Org.BouncyCastle.X509;
+using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
 /// <summary>
 /// The keys and certificates the tests make: a CA, a leaf it issued with every extension the
@@ -79,6 +82,38 @@ internal static class Pki
         string path = Path.Combine(Folder, name);
         File.WriteAllBytes(path, data);
         return path;
+    }
+
+    /// <summary>
+    /// Writes a key container of the key-container store, as a caller would, and gives its path.
+    /// </summary>
+    public static string WriteContainer(string name, AsymmetricCipherKeyPair key, bool machine)
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(machine ? Environment.SpecialFolder.CommonApplicationData : Environment.SpecialFolder.ApplicationData), "CHILKATCERTIFICATELib", "keys");
+        Directory.CreateDirectory(folder);
+        string path = Path.Combine(folder, name + ".xml");
+        File.WriteAllText(path, DotNetUtilities.ToRSA((RsaPrivateCrtKeyParameters)key.Private).ToXmlString(true));
+        return path;
+    }
+
+    /// <summary>
+    /// Runs a test with certificates added to one of the current user's stores, and takes them out.
+    /// </summary>
+    public static void InStore(StoreName name, Action test, params X509Certificate[] certificates)
+    {
+        X509Store store = new X509Store(name, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadWrite);
+        X509Certificate2[] added = Array.ConvertAll(certificates, certificate => new X509Certificate2(certificate.GetEncoded()));
+        try
+        {
+            Array.ForEach(added, store.Add);
+            test();
+        }
+        finally
+        {
+            Array.ForEach(added, store.Remove);
+            store.Close();
+        }
     }
 
     public static string PemOf(X509Certificate certificate)
