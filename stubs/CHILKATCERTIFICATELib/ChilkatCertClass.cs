@@ -283,15 +283,19 @@ namespace CHILKATCERTIFICATELib
 
         public string ExportCertXml()
         {
-            return this.Call("ExportCertXml", () => new XElement(
-                "certificate",
-                new XElement("subject", this.Loaded.SubjectDN.ToString()),
-                new XElement("issuer", this.IssuerDN),
-                new XElement("serialNumber", this.SerialNumber),
-                new XElement("validFrom", this.ValidFromStr),
-                new XElement("validTo", this.ValidToStr),
-                new XElement("sha1Thumbprint", this.Sha1Thumbprint),
-                new XElement("der", Convert.ToBase64String(this.certificate.GetEncoded()))).ToString(), null);
+            return this.Call("ExportCertXml", () =>
+            {
+                byte[] der = this.Loaded.GetEncoded();
+                return new XElement(
+                    "certificate",
+                    new XElement("subject", this.SubjectDN),
+                    new XElement("issuer", this.IssuerDN),
+                    new XElement("serialNumber", this.SerialNumber),
+                    new XElement("validFrom", this.ValidFromStr),
+                    new XElement("validTo", this.ValidToStr),
+                    new XElement("sha1Thumbprint", this.Sha1Thumbprint),
+                    new XElement("der", Convert.ToBase64String(der))).ToString();
+            }, null);
         }
 
         public int ExportCertPemFile(string filename)

@@ -10,7 +10,8 @@ namespace CHILKATCERTIFICATELib
     /// <summary>
     /// The diagnostics that the certificate, public-key and CSP controls share: a failing call
     /// records its name and the reason, a succeeding one is recorded only with VerboseLogging = 1,
-    /// and every recorded text is also appended to DebugLogFilePath when that is set.
+    /// and every recorded text is also appended to DebugLogFilePath when that is set. It also writes
+    /// the PEM text that the certificate and public-key controls give.
     /// </summary>
     public abstract class ControlBase
     {
