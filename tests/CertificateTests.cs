@@ -17,7 +17,7 @@ public class CertificateTests
     [Fact]
     public void LoadsFromPemAndDerFiles()
     {
-        Assert.Equal(1, this.certificate.LoadFromFile(Pki.Write("leaf.pem", Encoding.ASCII.GetBytes(Pki.PemOf(Pki.Leaf)))));
+        Assert.Equal(1, this.certificate.LoadFromFile(Pki.Write("leaf.pem", Encoding.ASCII.GetBytes(Pki.Pem("CERTIFICATE", Pki.Leaf.GetEncoded())))));
         Assert.Equal("leaf.example", this.certificate.SubjectCN);
         Assert.Equal(1, this.certificate.LoadFromFile(Pki.Write("ca.cer", Pki.Ca.GetEncoded())));
         Assert.Equal("Test CA", this.certificate.SubjectCN);

@@ -8,6 +8,7 @@ using Org.BouncyCastle.Crypto.Operators;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
+using Org.BouncyCastle.Utilities.IO.Pem;
 using Org.BouncyCastle.X509;
 using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
@@ -116,8 +117,10 @@ internal static class Pki
         }
     }
 
-    public static string PemOf(X509Certificate certificate)
+    public static string Pem(string type, byte[] der)
     {
-        return "-----BEGIN CERTIFICATE-----\n" + Convert.ToBase64String(certificate.GetEncoded(), Base64FormattingOptions.InsertLineBreaks) + "\n-----END CERTIFICATE-----\n";
+        StringWriter writer = new StringWriter();
+        new PemWriter(writer).WriteObject(new PemObject(type, der));
+        return writer.ToString();
     }
 }

@@ -7,7 +7,6 @@ using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Security;
-using Org.BouncyCastle.Utilities.IO.Pem;
 using Org.BouncyCastle.X509;
 using Xunit;
 
@@ -22,7 +21,7 @@ public class PublicKeyTests
 
     private static readonly byte[] OpenSslDer = SubjectPublicKeyInfoFactory.CreateSubjectPublicKeyInfo(Rsa).GetDerEncoded();
 
-    private static readonly string OpenSslPem = Pem("PUBLIC KEY", OpenSslDer);
+    private static readonly string OpenSslPem = Pki.Pem("PUBLIC KEY", OpenSslDer);
 
     private static readonly string Xml = DotNetUtilities.ToRSA((RsaPrivateCrtKeyParameters)Pki.LeafKey.Private).ToXmlString(false);
 
@@ -36,7 +35,7 @@ public class PublicKeyTests
             loading => loading.LoadRsaDer(RsaDer),
             loading => loading.LoadOpenSslDer(OpenSslDer),
             loading => loading.LoadOpenSslPem(OpenSslPem),
-            loading => loading.LoadPkcs1Pem(Pem("RSA PUBLIC KEY", RsaDer)),
+            loading => loading.LoadPkcs1Pem(Pki.Pem("RSA PUBLIC KEY", RsaDer)),
             loading => loading.LoadXml(Xml),
         };
         foreach (Func<AxpublicKey, int> load in loads)
@@ -101,12 +100,5 @@ public class PublicKeyTests
         Assert.Equal("GetRsaDer: The public key is not an RSA key.", this.key.LastErrorText);
         Assert.Null(this.key.GetXml());
         Assert.Equal(0, this.key.SaveRsaDerFile(Path.Combine(Pki.Folder, "ec.rsa.der")));
-    }
-
-    private static string Pem(string type, byte[] der)
-    {
-        StringWriter writer = new StringWriter();
-        new PemWriter(writer).WriteObject(new PemObject(type, der));
-        return writer.ToString();
     }
 }

@@ -201,12 +201,8 @@ namespace CHILKATCERTIFICATELib
         {
             get
             {
-                X509Certificate current = this.certificate;
-                while (current != null && !IsSelfSigned(current))
-                {
-                    current = IssuerOf(current);
-                }
-                return current != null && StoreCertificates(StoreName.Root).Contains(current) ? 1 : 0;
+                X509Certificate last = this.certificate == null ? null : Chain(this.certificate).Last();
+                return last != null && IsSelfSigned(last) && StoreCertificates(StoreName.Root).Contains(last) ? 1 : 0;
             }
         }
 
@@ -342,14 +338,10 @@ namespace CHILKATCERTIFICATELib
         {
             return this.Call("ExportToPfxFile", () =>
             {
-                List<X509CertificateEntry> chain = new List<X509CertificateEntry> { new X509CertificateEntry(this.Loaded) };
+                IEnumerable<X509Certificate> certificates = includeChain == 1 ? Chain(this.Loaded) : new[] { this.Loaded };
                 AsymmetricKeyEntry key = new AsymmetricKeyEntry(this.HeldKey);
-                for (X509Certificate current = this.certificate; includeChain == 1 && !IsSelfSigned(current) && (current = IssuerOf(current)) != null;)
-                {
-                    chain.Add(new X509CertificateEntry(current));
-                }
                 Pkcs12Store store = new Pkcs12StoreBuilder().SetCertAlgorithm(PkcsObjectIdentifiers.PbeWithShaAnd3KeyTripleDesCbc).Build();
-                store.SetKeyEntry("certificate", key, chain.ToArray());
+                store.SetKeyEntry("certificate", key, certificates.Select(certificate => new X509CertificateEntry(certificate)).ToArray());
                 using (FileStream stream = File.Create(pfxFilename))
                 {
                     store.Save(stream, password.ToCharArray(), new SecureRandom());
@@ -639,6 +631,24 @@ namespace CHILKATCERTIFICATELib
             }
             return StoreCertificates(StoreName.My, StoreName.CertificateAuthority, StoreName.Root)
                 .FirstOrDefault(candidate => candidate.SubjectDN.Equivalent(certificate.IssuerDN) && Verifies(certificate, candidate.GetPublicKey()));
+        }
+
+        /// <summary>
+        /// The certificate, then its issuers as FindIssuer finds them, up to a self-signed one or
+        /// to one whose issuer is in no store.
+        /// </summary>
+        private static IEnumerable<X509Certificate> Chain(X509Certificate certificate)
+        {
+            yield return certificate;
+            for (X509Certificate current = certificate; !IsSelfSigned(current);)
+            {
+                current = IssuerOf(current);
+                if (current == null)
+                {
+                    yield break;
+                }
+                yield return current;
+            }
         }
 
         /// <summary>
