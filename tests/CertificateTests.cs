@@ -137,6 +137,9 @@ public class CertificateTests
         Assert.Contains(reason, File.ReadAllText(log));
         Assert.Equal(1, this.certificate.SaveLastError(Path.Combine(Pki.Folder, "error.txt")));
         Assert.Equal("ExportCertPem: No certificate is loaded.", File.ReadAllText(Path.Combine(Pki.Folder, "error.txt")));
+        this.certificate.DebugLogFilePath = Path.Combine(Pki.Folder, "no-such-folder", "debug.log");
+        Assert.Equal(0, this.certificate.LoadFromFile(Path.Combine(Pki.Folder, "missing.cer")));
+        Assert.StartsWith("LoadFromFile: ", this.certificate.LastErrorText);
     }
 
     private int[] Purposes()

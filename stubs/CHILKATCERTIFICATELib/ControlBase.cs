@@ -92,7 +92,14 @@ namespace CHILKATCERTIFICATELib
             this.lastErrorText = text;
             if (text.Length > 0 && this.debugLogFilePath.Length > 0)
             {
-                File.AppendAllText(this.debugLogFilePath, text + Environment.NewLine);
+                try
+                {
+                    File.AppendAllText(this.debugLogFilePath, text + Environment.NewLine);
+                }
+                catch (Exception)
+                {
+                    // A debug log that can't be written leaves the call's result as it is.
+                }
             }
         }
     }
