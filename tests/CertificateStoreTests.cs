@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading.Tasks;
 using AxCHILKATCERTIFICATELib;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto.Operators;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.X509;
 using Xunit;
+using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
 /// <summary>
 /// Jobs C11 to C13 through an AxChilkatCert made by ComHost, with the current user's stores.
@@ -59,6 +61,12 @@ public class CertificateStoreTests
             Assert.Equal(Pki.Ca.GetEncoded(), (byte[])this.certificate.FindIssuer().ExportCertDer());
             Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { this.certificate.SignatureVerified, this.certificate.SelfSigned, this.certificate.IsRoot, this.certificate.TrustedRoot });
         }, Pki.Ca);
+
+        // Two cross-certificates that name each other as issuer: the walk stops instead of circling.
+        X509Certificate crossed = Pki.Issue(Pki.CaName, Pki.CaKey.Public, 21, Pki.NotAfter, generator => generator.SetIssuerDN(new X509Name("CN=Bridge CA")));
+        X509Certificate bridge = Pki.Issue("CN=Bridge CA", Pki.CaKey.Public, 22, Pki.NotAfter, generator => { });
+        this.certificate.LoadFromBinary(Pki.Leaf.GetEncoded());
+        Pki.InStore(StoreName.CertificateAuthority, () => Assert.True(Task.Run(() => Assert.Equal(0, this.certificate.TrustedRoot)).Wait(TimeSpan.FromSeconds(20))), crossed, bridge);
     }
 
     [Fact]

@@ -634,19 +634,21 @@ namespace CHILKATCERTIFICATELib
         }
 
         /// <summary>
-        /// The certificate, then its issuers as FindIssuer finds them, up to a self-signed one or
-        /// to one whose issuer is in no store.
+        /// The certificate, then its issuers as FindIssuer finds them, up to a self-signed one, to
+        /// one whose issuer is in no store, or to one whose issuer the chain already holds.
         /// </summary>
         private static IEnumerable<X509Certificate> Chain(X509Certificate certificate)
         {
+            List<X509Certificate> chain = new List<X509Certificate> { certificate };
             yield return certificate;
             for (X509Certificate current = certificate; !IsSelfSigned(current);)
             {
                 current = IssuerOf(current);
-                if (current == null)
+                if (current == null || chain.Contains(current))
                 {
                     yield break;
                 }
+                chain.Add(current);
                 yield return current;
             }
         }
