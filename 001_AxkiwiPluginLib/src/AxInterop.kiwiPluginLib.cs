@@ -30,8 +30,7 @@ namespace AxkiwiPluginLib
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("getVersion", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.getVersion();
-            return retVal;
+            return this.ocx.getVersion();
         }
 
         public virtual int setAccessToken(string token, string userId)
@@ -42,8 +41,7 @@ namespace AxkiwiPluginLib
             }
             // The integer result comes straight from the control and is returned unchanged; this
             // wrapper gives it no meaning.
-            int retVal = this.ocx.setAccessToken(token, userId);
-            return retVal;
+            return this.ocx.setAccessToken(token, userId);
         }
 
         public virtual void logout(string userId)
@@ -72,8 +70,7 @@ namespace AxkiwiPluginLib
             }
             // This returns the control's int as is rather than a bool, so callers must compare the
             // value themselves.
-            int retVal = this.ocx.isAppRunning();
-            return retVal;
+            return this.ocx.isAppRunning();
         }
 
         public virtual int isAppDocked()
@@ -82,8 +79,7 @@ namespace AxkiwiPluginLib
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("isAppDocked", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.isAppDocked();
-            return retVal;
+            return this.ocx.isAppDocked();
         }
 
         public virtual string getUserID()
@@ -92,8 +88,7 @@ namespace AxkiwiPluginLib
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("getUserID", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.getUserID();
-            return retVal;
+            return this.ocx.getUserID();
         }
 
         public virtual void transmitCommand(string command, string contents)

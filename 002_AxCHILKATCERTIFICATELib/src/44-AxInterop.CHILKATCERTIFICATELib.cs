@@ -160,8 +160,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // The int status is returned untouched. Failure is signalled through this value, not
             // by an exception, so callers must check it and then read LastErrorText.
-            int result = ocx.LoadRsaDerFile(filename);
-            return result;
+            return ocx.LoadRsaDerFile(filename);
         }
         
         /// <summary>
@@ -174,8 +173,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadOpenSslDerFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same pass-through of the control's status as LoadRsaDerFile.
-            int result = ocx.LoadOpenSslDerFile(filename);
-            return result;
+            return ocx.LoadOpenSslDerFile(filename);
         }
 
         /// <summary>
@@ -188,8 +186,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadOpenSslPemFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The path goes to the control unchanged. Nothing here checks that the file exists.
-            int result = ocx.LoadOpenSslPemFile(filename);
-            return result;
+            return ocx.LoadOpenSslPemFile(filename);
         }
 
         /// <summary>
@@ -202,8 +199,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadXmlFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same status pass-through as the other file loaders.
-            int result = ocx.LoadXmlFile(filename);
-            return result;
+            return ocx.LoadXmlFile(filename);
         }
 
         /// <summary>
@@ -217,8 +213,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Writes whatever key the control currently holds. The shown wrapper does nothing to
             // ensure one was loaded first.
-            int result = ocx.SaveRsaDerFile(filename);
-            return result;
+            return ocx.SaveRsaDerFile(filename);
         }
 
         /// <summary>
@@ -231,8 +226,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveOpenSslDerFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same status pass-through as SaveRsaDerFile.
-            int result = ocx.SaveOpenSslDerFile(filename);
-            return result;
+            return ocx.SaveOpenSslDerFile(filename);
         }
 
         /// <summary>
@@ -245,8 +239,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveOpenSslPemFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same status pass-through as SaveRsaDerFile.
-            int result = ocx.SaveOpenSslPemFile(filename);
-            return result;
+            return ocx.SaveOpenSslPemFile(filename);
         }
 
         /// <summary>
@@ -259,8 +252,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveXmlFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same status pass-through as SaveRsaDerFile.
-            int result = ocx.SaveXmlFile(filename);
-            return result;
+            return ocx.SaveXmlFile(filename);
         }
 
         /// <summary>
@@ -273,8 +265,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadOpenSslPem", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Takes PEM text in memory, unlike LoadOpenSslPemFile, which takes a path.
-            int result = ocx.LoadOpenSslPem(pemStr);
-            return result;
+            return ocx.LoadOpenSslPem(pemStr);
         }
         
         /// <summary>
@@ -289,8 +280,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadOpenSslDer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The object reaches the control unchanged. The wrapper does not check its type.
-            int result = ocx.LoadOpenSslDer(derData);
-            return result;
+            return ocx.LoadOpenSslDer(derData);
         }
         
         /// <summary>
@@ -303,8 +293,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadRsaDer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same variant pass-through as LoadOpenSslDer, but for the RSA-specific DER form.
-            int result = ocx.LoadRsaDer(derData);
-            return result;
+            return ocx.LoadRsaDer(derData);
         }
         
         /// <summary>
@@ -317,8 +306,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("LoadXml", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Takes XML text in memory, unlike LoadXmlFile, which takes a path.
-            int result = ocx.LoadXml(xml);
-            return result;
+            return ocx.LoadXml(xml);
         }
         
         /// <summary>
@@ -332,8 +320,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Returned as object because the COM side hands back a variant. Callers cast it to the
             // byte form they expect.
-            object result = ocx.GetRsaDer();
-            return result;
+            return ocx.GetRsaDer();
         }
         
         /// <summary>
@@ -346,8 +333,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetOpenSslDer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same variant return as GetRsaDer, in the OpenSSL DER layout.
-            object result = ocx.GetOpenSslDer();
-            return result;
+            return ocx.GetOpenSslDer();
         }
         
         /// <summary>
@@ -361,8 +347,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // The string comes straight from the control. This wrapper adds no null or empty
             // handling.
-            string result = ocx.GetOpenSslPem();
-            return result;
+            return ocx.GetOpenSslPem();
         }
         
         /// <summary>
@@ -375,8 +360,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetXml", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same direct string return as GetOpenSslPem.
-            string result = ocx.GetXml();
-            return result;
+            return ocx.GetXml();
         }
         
         /// <summary>
@@ -389,8 +373,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SaveLastError", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Writes the last-error details to a file. The int status is passed back unchanged.
-            int result = ocx.SaveLastError(filename);
-            return result;
+            return ocx.SaveLastError(filename);
         }
         
         /// <summary>
@@ -404,8 +387,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // PKCS#1 PEM text is a separate entry point from LoadOpenSslPem. Pick the method that
             // matches the PEM header of the input.
-            int result = ocx.LoadPkcs1Pem(str);
-            return result;
+            return ocx.LoadPkcs1Pem(str);
         }
         
         /// <summary>

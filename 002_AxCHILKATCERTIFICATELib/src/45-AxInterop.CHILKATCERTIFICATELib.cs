@@ -463,8 +463,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthKeyContainerName", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The name is returned exactly as the control gives it.
-            string result = ocx.NthKeyContainerName(index);
-            return result;
+            return ocx.NthKeyContainerName(index);
         }
         
         /// <summary>
@@ -478,8 +477,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Read the name and NthKeyExchangeNumBits with the same index to pair each algorithm
             // with its key length.
-            string result = ocx.NthKeyExchangeAlgorithm(index);
-            return result;
+            return ocx.NthKeyExchangeAlgorithm(index);
         }
         
         /// <summary>
@@ -492,8 +490,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthKeyExchangeNumBits", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Pairs by index with NthKeyExchangeAlgorithm.
-            int result = ocx.NthKeyExchangeNumBits(index);
-            return result;
+            return ocx.NthKeyExchangeNumBits(index);
         }
         
         /// <summary>
@@ -507,8 +504,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Read the name and NthSignatureNumBits with the same index to pair each algorithm
             // with its key length.
-            string result = ocx.NthSignatureAlgorithm(index);
-            return result;
+            return ocx.NthSignatureAlgorithm(index);
         }
         
         /// <summary>
@@ -521,8 +517,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthSignatureNumBits", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Pairs by index with NthSignatureAlgorithm.
-            int result = ocx.NthSignatureNumBits(index);
-            return result;
+            return ocx.NthSignatureNumBits(index);
         }
         
         /// <summary>
@@ -538,8 +533,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // The int status is passed back unchanged. Failure does not throw, so check the value
             // and LastErrorText.
-            int result = ocx.Initialize();
-            return result;
+            return ocx.Initialize();
         }
         
         /// <summary>
@@ -552,8 +546,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthEncryptionAlgorithm", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Zero-based, bounded by NumEncryptAlgorithms. The wrapper does no range check.
-            string result = ocx.NthEncryptionAlgorithm(index);
-            return result;
+            return ocx.NthEncryptionAlgorithm(index);
         }
         
         /// <summary>
@@ -566,8 +559,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthEncryptionNumBits", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Pairs by index with NthEncryptionAlgorithm.
-            int result = ocx.NthEncryptionNumBits(index);
-            return result;
+            return ocx.NthEncryptionNumBits(index);
         }
         
         /// <summary>
@@ -580,8 +572,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthHashAlgorithmName", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Zero-based, bounded by NumHashAlgorithms. The wrapper does no range check.
-            string result = ocx.NthHashAlgorithmName(index);
-            return result;
+            return ocx.NthHashAlgorithmName(index);
         }
         
         /// <summary>
@@ -594,8 +585,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("NthHashNumBits", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Pairs by index with NthHashAlgorithmName.
-            int result = ocx.NthHashNumBits(index);
-            return result;
+            return ocx.NthHashNumBits(index);
         }
         
         /// <summary>
@@ -611,8 +601,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Both the name and the bit length go to the control, so the same name can be
             // supported at one length and not another.
-            int result = ocx.HasEncryptAlgorithm(name, numBits);
-            return result;
+            return ocx.HasEncryptAlgorithm(name, numBits);
         }
         
         /// <summary>
@@ -626,8 +615,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Returns the control's status. EncryptAlgorithm, EncryptNumBits and
             // EncryptAlgorithmID reflect the change only through the control.
-            int result = ocx.SetEncryptAlgorithm(name);
-            return result;
+            return ocx.SetEncryptAlgorithm(name);
         }
         
         /// <summary>
@@ -640,8 +628,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("HasHashAlgorithm", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Same name-plus-length query as HasEncryptAlgorithm, for hashing.
-            int result = ocx.HasHashAlgorithm(name, numBits);
-            return result;
+            return ocx.HasHashAlgorithm(name, numBits);
         }
         
         /// <summary>
@@ -654,8 +641,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("SetHashAlgorithm", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Returns the control's status. Reread HashAlgorithm and HashNumBits afterwards.
-            int result = ocx.SetHashAlgorithm(name);
-            return result;
+            return ocx.SetHashAlgorithm(name);
         }
         
         /// <summary>
@@ -669,8 +655,7 @@ namespace AxCHILKATCERTIFICATELib
             }
             // Returns a COM string-array object in one call, as an alternative to looping
             // NthKeyContainerName up to NumKeyContainers.
-            CHILKATCERTIFICATELib.ICkStringArray result = ocx.GetKeyContainerNames();
-            return result;
+            return ocx.GetKeyContainerNames();
         }
         
         /// <summary>
@@ -738,8 +723,7 @@ namespace AxCHILKATCERTIFICATELib
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("Serialize", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The string's format is defined by the control. The wrapper returns it unchanged.
-            string result = ocx.Serialize();
-            return result;
+            return ocx.Serialize();
         }
 
         /// <summary>

@@ -454,11 +454,10 @@ namespace AxCHILKATCERTIFICATELib
 		public virtual string ExportCertXml()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportCertXml", AxHost.ActiveXInvokeKind.MethodInvoke);
-			// Method wrappers all follow one shape. They check ocx, call through, cast to the
-			// declared type and return it, with no retry or error translation. Failures surface
+			// Method wrappers all follow one shape. They check ocx, call through and return the
+			// control's result, with no retry or error translation. Failures surface
 			// only through the control's return value or a COM exception it raises.
-			string _ret = (string) ocx.ExportCertXml();
-			return _ret;
+			return ocx.ExportCertXml();
 		}
 
 		/// <summary>SetPrivateKey</summary>
@@ -467,26 +466,22 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetPrivateKey", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The key object is passed through unchanged. The Int32 result comes straight from the
 			// control.
-			Int32 _ret = (Int32) ocx.SetPrivateKey(privKey);
-			return _ret;
+			return ocx.SetPrivateKey(privKey);
 		}
 
 		/// <summary>FindIssuer</summary>
 		public virtual CHILKATCERTIFICATELib.ChilkatCert FindIssuer()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("FindIssuer", AxHost.ActiveXInvokeKind.MethodInvoke);
-			// The result is cast to the ChilkatCert coclass. If the returned object does not
-			// support it, the cast throws InvalidCastException here rather than returning null.
-			CHILKATCERTIFICATELib.ChilkatCert _ret = (CHILKATCERTIFICATELib.ChilkatCert) ocx.FindIssuer();
-			return _ret;
+			// The issuer comes back as the ChilkatCert coclass that the interface declares.
+			return ocx.FindIssuer();
 		}
 
 		/// <summary>LoadByIssuerAndSerialNumber</summary>
 		public virtual Int32 LoadByIssuerAndSerialNumber(string issuerCN, string serialNum)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadByIssuerAndSerialNumber", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.LoadByIssuerAndSerialNumber(issuerCN, serialNum);
-			return _ret;
+			return ocx.LoadByIssuerAndSerialNumber(issuerCN, serialNum);
 		}
 
 		/// <summary>SetPrivateKeyPem</summary>
@@ -495,8 +490,7 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetPrivateKeyPem", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The PEM text goes unparsed to the control, which judges its validity. The Int32
 			// result is the control's own status.
-			Int32 _ret = (Int32) ocx.SetPrivateKeyPem(privKeyPem);
-			return _ret;
+			return ocx.SetPrivateKeyPem(privKeyPem);
 		}
 
 		/// <summary>GetPrivateKeyPem</summary>
@@ -505,8 +499,7 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetPrivateKeyPem", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The private key comes back as PEM text in a managed string, and nothing here clears
 			// it.
-			string _ret = (string) ocx.GetPrivateKeyPem();
-			return _ret;
+			return ocx.GetPrivateKeyPem();
 		}
 
 		/// <summary>GetValidToDt</summary>
@@ -515,80 +508,70 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetValidToDt", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The interface type ICkDateTime is returned, not a coclass, so no
 			// InvalidCastException can arise from a class mismatch here.
-			CHILKATCERTIFICATELib.ICkDateTime _ret = (CHILKATCERTIFICATELib.ICkDateTime) ocx.GetValidToDt();
-			return _ret;
+			return ocx.GetValidToDt();
 		}
 
 		/// <summary>GetValidFromDt</summary>
 		public virtual CHILKATCERTIFICATELib.ICkDateTime GetValidFromDt()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetValidFromDt", AxHost.ActiveXInvokeKind.MethodInvoke);
-			CHILKATCERTIFICATELib.ICkDateTime _ret = (CHILKATCERTIFICATELib.ICkDateTime) ocx.GetValidFromDt();
-			return _ret;
+			return ocx.GetValidFromDt();
 		}
 
 		/// <summary>IsExpired</summary>
 		public virtual Int32 IsExpired()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("IsExpired", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.IsExpired();
-			return _ret;
+			return ocx.IsExpired();
 		}
 
 		/// <summary>HasPrivateKey</summary>
 		public virtual Int32 HasPrivateKey()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("HasPrivateKey", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.HasPrivateKey();
-			return _ret;
+			return ocx.HasPrivateKey();
 		}
 
 		/// <summary>SaveToFile</summary>
 		public virtual Int32 SaveToFile(string filename)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SaveToFile", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.SaveToFile(filename);
-			return _ret;
+			return ocx.SaveToFile(filename);
 		}
 
 		/// <summary>ExportPublicKey</summary>
 		public virtual CHILKATCERTIFICATELib.publicKey ExportPublicKey()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportPublicKey", AxHost.ActiveXInvokeKind.MethodInvoke);
-			CHILKATCERTIFICATELib.publicKey _ret = (CHILKATCERTIFICATELib.publicKey) ocx.ExportPublicKey();
-			return _ret;
+			return ocx.ExportPublicKey();
 		}
 
 		/// <summary>ExportPrivateKey</summary>
 		public virtual CHILKATCERTIFICATELib.privateKey ExportPrivateKey()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportPrivateKey", AxHost.ActiveXInvokeKind.MethodInvoke);
-			CHILKATCERTIFICATELib.privateKey _ret = (CHILKATCERTIFICATELib.privateKey) ocx.ExportPrivateKey();
-			return _ret;
+			return ocx.ExportPrivateKey();
 		}
 
 		/// <summary>LoadByEmailAddress</summary>
 		public virtual Int32 LoadByEmailAddress(string emailAddress)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadByEmailAddress", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.LoadByEmailAddress(emailAddress);
-			return _ret;
+			return ocx.LoadByEmailAddress(emailAddress);
 		}
 
 		/// <summary>LoadByCommonName</summary>
 		public virtual Int32 LoadByCommonName(string name)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadByCommonName", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.LoadByCommonName(name);
-			return _ret;
+			return ocx.LoadByCommonName(name);
 		}
 
 		/// <summary>PemFileToDerFile</summary>
 		public virtual Int32 PemFileToDerFile(string pemFilename, string derFilename)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("PemFileToDerFile", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.PemFileToDerFile(pemFilename, derFilename);
-			return _ret;
+			return ocx.PemFileToDerFile(pemFilename, derFilename);
 		}
 
 		/// <summary>LinkPrivateKey</summary>
@@ -597,43 +580,37 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LinkPrivateKey", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// All three arguments are forwarded unchanged. machineKeyset and forSigning are
 			// integers as the interface declares, not booleans.
-			Int32 _ret = (Int32) ocx.LinkPrivateKey(keyContainerName, machineKeyset, forSigning);
-			return _ret;
+			return ocx.LinkPrivateKey(keyContainerName, machineKeyset, forSigning);
 		}
 
 		/// <summary>ExportCertPem</summary>
 		public virtual string ExportCertPem()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportCertPem", AxHost.ActiveXInvokeKind.MethodInvoke);
-			string _ret = (string) ocx.ExportCertPem();
-			return _ret;
+			return ocx.ExportCertPem();
 		}
 
 		/// <summary>ExportCertDer</summary>
 		public virtual object ExportCertDer()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportCertDer", AxHost.ActiveXInvokeKind.MethodInvoke);
-			// The DER bytes arrive as whatever the COM variant is marshalled to. The cast to
-			// object only keeps the declared signature, so callers must cast to the concrete type
-			// themselves.
-			object _ret = (object) ocx.ExportCertDer();
-			return _ret;
+			// The DER bytes arrive as whatever the COM variant is marshalled to, typed as object,
+			// so callers must cast to the concrete type themselves.
+			return ocx.ExportCertDer();
 		}
 
 		/// <summary>ExportCertPemFile</summary>
 		public virtual Int32 ExportCertPemFile(string filename)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportCertPemFile", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.ExportCertPemFile(filename);
-			return _ret;
+			return ocx.ExportCertPemFile(filename);
 		}
 
 		/// <summary>ExportCertDerFile</summary>
 		public virtual Int32 ExportCertDerFile(string filename)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportCertDerFile", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.ExportCertDerFile(filename);
-			return _ret;
+			return ocx.ExportCertDerFile(filename);
 		}
 
 		/// <summary>LoadPfxFile</summary>
@@ -641,8 +618,7 @@ namespace AxCHILKATCERTIFICATELib
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadPfxFile", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The password is forwarded as given. This wrapper does not inspect or clear it.
-			Int32 _ret = (Int32) ocx.LoadPfxFile(pfxFilename, password);
-			return _ret;
+			return ocx.LoadPfxFile(pfxFilename, password);
 		}
 
 		/// <summary>LoadPfxData</summary>
@@ -651,8 +627,7 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadPfxData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// pfxData is forwarded as an untyped object. The marshaller decides how it crosses to
 			// COM, so callers must supply a type the control accepts.
-			Int32 _ret = (Int32) ocx.LoadPfxData(pfxData, password);
-			return _ret;
+			return ocx.LoadPfxData(pfxData, password);
 		}
 
 		/// <summary>ExportToPfxFile</summary>
@@ -661,16 +636,14 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("ExportToPfxFile", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// includeChain is an Int32 as the interface declares. It and the password are
 			// forwarded without checks.
-			Int32 _ret = (Int32) ocx.ExportToPfxFile(pfxFilename, password, includeChain);
-			return _ret;
+			return ocx.ExportToPfxFile(pfxFilename, password, includeChain);
 		}
 
 		/// <summary>CheckRevoked</summary>
 		public virtual Int32 CheckRevoked()
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("CheckRevoked", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.CheckRevoked();
-			return _ret;
+			return ocx.CheckRevoked();
 		}
 
 		/// <summary>GetEncoded</summary>
@@ -679,40 +652,35 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("GetEncoded", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The string is returned exactly as the control produces it. SetFromEncoded takes
 			// input the other way.
-			string _ret = (string) ocx.GetEncoded();
-			return _ret;
+			return ocx.GetEncoded();
 		}
 
 		/// <summary>SetFromEncoded</summary>
 		public virtual Int32 SetFromEncoded(string encodedCert)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SetFromEncoded", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.SetFromEncoded(encodedCert);
-			return _ret;
+			return ocx.SetFromEncoded(encodedCert);
 		}
 
 		/// <summary>SaveLastError</summary>
 		public virtual Int32 SaveLastError(string filename)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("SaveLastError", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.SaveLastError(filename);
-			return _ret;
+			return ocx.SaveLastError(filename);
 		}
 
 		/// <summary>LoadFromFile</summary>
 		public virtual Int32 LoadFromFile(string filename)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadFromFile", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.LoadFromFile(filename);
-			return _ret;
+			return ocx.LoadFromFile(filename);
 		}
 
 		/// <summary>LoadFromBase64</summary>
 		public virtual Int32 LoadFromBase64(string encodedCert)
 		{
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadFromBase64", AxHost.ActiveXInvokeKind.MethodInvoke);
-			Int32 _ret = (Int32) ocx.LoadFromBase64(encodedCert);
-			return _ret;
+			return ocx.LoadFromBase64(encodedCert);
 		}
 
 		/// <summary>LoadFromBinary</summary>
@@ -721,8 +689,7 @@ namespace AxCHILKATCERTIFICATELib
 			if (ocx == null) throw new AxHost.InvalidActiveXStateException("LoadFromBinary", AxHost.ActiveXInvokeKind.MethodInvoke);
 			// The blob is forwarded as an untyped object with no conversion here, in the same way
 			// as LoadPfxData.
-			Int32 _ret = (Int32) ocx.LoadFromBinary(binaryBlob);
-			return _ret;
+			return ocx.LoadFromBinary(binaryBlob);
 		}
 		/// <summary>
 		/// Called by base class when the wrapped OCX is instantiated.
