@@ -6,7 +6,7 @@ using Org.BouncyCastle.Pkcs;
 using Xunit;
 
 /// <summary>
-/// Jobs C7 to C9 through an AxChilkatCert made by ComHost.
+/// PFX files, the private key and key containers through an AxChilkatCert made by ComHost.
 /// </summary>
 public class CertificateKeyTests
 {

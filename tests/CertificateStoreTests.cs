@@ -11,7 +11,8 @@ using Xunit;
 using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
 /// <summary>
-/// Jobs C11 to C13 through an AxChilkatCert made by ComHost, with the current user's stores.
+/// Finding certificates, their issuer chain and revocation through an AxChilkatCert made by ComHost,
+/// with the current user's stores.
 /// </summary>
 public class CertificateStoreTests
 {

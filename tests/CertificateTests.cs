@@ -8,7 +8,8 @@ using Org.BouncyCastle.Asn1.X509;
 using Xunit;
 
 /// <summary>
-/// Jobs C1 to C6 and C14 through an AxChilkatCert made by ComHost.
+/// Loading a certificate, reading and exporting it, and the diagnostics through an AxChilkatCert
+/// made by ComHost.
 /// </summary>
 public class CertificateTests
 {

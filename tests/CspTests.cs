@@ -5,7 +5,7 @@ using AxCHILKATCERTIFICATELib;
 using Xunit;
 
 /// <summary>
-/// Jobs S1 to S5 through an AxChilkatCSP made by ComHost.
+/// Providers, their algorithms, key containers and serializing through an AxChilkatCSP made by ComHost.
 /// </summary>
 public class CspTests
 {

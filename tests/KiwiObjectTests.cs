@@ -6,7 +6,7 @@ using kiwiPluginLib;
 using Xunit;
 
 /// <summary>
-/// Jobs K1 to K4 through an AxKiwiObject made by ComHost.
+/// Version, sign-in, the app and talking to it through an AxKiwiObject made by ComHost.
 /// </summary>
 public class KiwiObjectTests
 {

@@ -11,7 +11,8 @@ using Org.BouncyCastle.X509;
 using Xunit;
 
 /// <summary>
-/// Jobs P1 to P5 through an AxpublicKey made by ComHost, and C10 through an AxChilkatCert.
+/// Loading, reading and saving a public key through an AxpublicKey made by ComHost, and exporting
+/// one from an AxChilkatCert.
 /// </summary>
 public class PublicKeyTests
 {
