@@ -18,7 +18,7 @@ namespace CHILKATCERTIFICATELib
         /// <summary>
         /// The provider that holds the containers: the default one.
         /// </summary>
-        public const string ProviderName = "Microsoft Enhanced Cryptographic Provider v1.0";
+        public const string ProviderName = Provider.Enhanced;
 
         /// <summary>
         /// The container names, sorted.
